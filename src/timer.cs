@@ -21,8 +21,7 @@ public class timer : MonoBehaviour
         timetext.text = "" + Mathf.Round(timeLeft);
         if (timeLeft < 0)
         {
-            // Uses a different scene name from movement's "gameover".
-            Application.LoadLevel("GameOver");
+            Application.LoadLevel("gameover");
         }
     }
 }
