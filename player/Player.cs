@@ -62,9 +62,9 @@ public static class Player
     /// </summary>
     static void Press(string[] words)
     {
-        var script = Engine.Objects.SelectMany(o => o.GetComponents<MonoBehaviour>())
-            .FirstOrDefault(s => s.GetType().GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null);
-        var method = script?.GetType().GetMethod(words[0]);
+        var (script, method) = Engine.Objects.SelectMany(o => o.GetComponents<MonoBehaviour>())
+            .Select(s => (s, s.GetType().GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)))
+            .FirstOrDefault(found => found.Item2 != null);
         int n = 0;
         if (method == null || method.GetParameters().Length != words.Length - 1 || words.Length == 2 && !int.TryParse(words[1], out n))
         {
