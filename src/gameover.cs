@@ -21,7 +21,7 @@ public class gameover : MonoBehaviour
     }
     public void mission()
     {
-        loading.gameObject.SetActive(true);
+        loading.SetActive(true);
         // The two-second delay keeps the loading panel visible before the scene switch.
         Invoke("loading2", 2f);
     }
@@ -35,7 +35,7 @@ public class gameover : MonoBehaviour
     }
     public void home()
     {
-        loading.gameObject.SetActive(true);
+        loading.SetActive(true);
         Invoke("loading1", 2f);
 
     }

@@ -20,8 +20,8 @@ public class mainmenu : MonoBehaviour
     }
     public void missions()
     {
-        donkey.gameObject.SetActive(false);
-        loading.gameObject.SetActive(true);
+        donkey.SetActive(false);
+        loading.SetActive(true);
         // Two seconds lets the loading panel show before the scene changes.
         Invoke("mission", 2f);
     }
@@ -41,12 +41,12 @@ public class mainmenu : MonoBehaviour
     }
     public void options()
     {
-        donkey.gameObject.SetActive(false);
-        option.gameObject.SetActive(true);
+        donkey.SetActive(false);
+        option.SetActive(true);
     }
     public void back()
     {
-        donkey.gameObject.SetActive(true);
+        donkey.SetActive(true);
         option.SetActive(false);
     }
     public void soundOn()

@@ -31,11 +31,11 @@ public class movement : MonoBehaviour {
         if (leftmove == true)
         {
             // Turning is moveSpeed degrees per frame, so it also depends on the frame rate.
-            donkey.transform.Rotate(Vector3.down * moveSpeed*1, Space.Self);
+            donkey.transform.Rotate(Vector3.down * moveSpeed, Space.Self);
         }
         if (rightmove == true)
         {
-            donkey.transform.Rotate(Vector3.up * moveSpeed * 1, Space.Self);
+            donkey.transform.Rotate(Vector3.up * moveSpeed, Space.Self);
         }
     }
     public void onpointerdown()
@@ -81,7 +81,7 @@ public class movement : MonoBehaviour {
     {
         guy.GetComponent<Animation>().Play("attack_axe");
         hitdonkey.interactable = false;
-        hitsound.gameObject.SetActive(true);
+        hitsound.SetActive(true);
         
         Invoke("hitcomplete", 1.9f);
     }
@@ -89,7 +89,7 @@ public class movement : MonoBehaviour {
     {
         guy.GetComponent<Animation>().Play("sitting-2");
         hitdonkey.interactable = true;
-        hitsound.gameObject.SetActive(false);
+        hitsound.SetActive(false);
     }
     public void  OnCollisionEnter (Collision col)
     {

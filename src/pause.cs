@@ -43,7 +43,7 @@ public class pause : MonoBehaviour
 
     public void home()
     {
-        loading.gameObject.SetActive(true);
+        loading.SetActive(true);
         // Must be reset before Invoke, or the four-second delay would never elapse.
         Time.timeScale = 1;
         Invoke("loading1", 4f);
