@@ -32,8 +32,8 @@ public class trafic : MonoBehaviour
         Vector3 targetDir = waypoints.GetChild(i).position - transform.position;
         // Turns at most 2 radians per second toward the waypoint, so vehicles arc instead of
         // snapping.
-        Vector3 targetDir1 = Vector3.RotateTowards(transform.forward, targetDir, step, 100);
-        transform.rotation = Quaternion.LookRotation(targetDir1);
+        Vector3 newDir = Vector3.RotateTowards(transform.forward, targetDir, step, 100);
+        transform.rotation = Quaternion.LookRotation(newDir);
 
     }
     void OnTriggerEnter(Collider col)
