@@ -161,7 +161,7 @@ public static class Player
 
         var unlocking = Obj("levelunlocking").AddComponent<levelunlocking>();
         unlocking.levels = new GameObject[10];
-        for (int k = 0; k < 10; k++)
+        for (int k = 0; k < unlocking.levels.Length; k++)
         {
             var layout = unlocking.levels[k] = Obj("layout" + (k + 1), unlocking.gameObject);
             layout.SetActive(false);

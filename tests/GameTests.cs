@@ -9,16 +9,16 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, played with typed commands through the player's own build list
-/// and scenes. The engine stand-in is static: each test starts the game anew and resets what the
+/// One test for each thing the game does, played with typed commands through the player's own build
+/// list and scenes. The engine stand-in is static: each test starts the game anew and resets what the
 /// others change.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     static readonly string[] ToSelection = { "wait 4", "missions", "wait 2" };
     readonly StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
